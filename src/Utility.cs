@@ -29,19 +29,19 @@ public class Printf {
 
 	public static string f(string sf, double val) {
 		// Output is limited to 256 characters.
-		StringBuilder so = new StringBuilder(20, 256);
+		StringBuilder so = new StringBuilder(256, 256);
 		sprintf(so, sf, val); return so.ToString();
 	}
 	public static string i(string sf, int val) {
-		StringBuilder so = new StringBuilder(20, 256);
+		StringBuilder so = new StringBuilder(256, 256);
 		sprintf(so, sf, val); return so.ToString();
 	}
 	public static string i(string sf, long val) {
-		StringBuilder so = new StringBuilder(20, 256);
+		StringBuilder so = new StringBuilder(256, 256);
 		sprintf(so, sf, val); return so.ToString();
 	}
 	public static string s(string sf, string val) {
-		StringBuilder so = new StringBuilder(20, 256);
+		StringBuilder so = new StringBuilder(256, 256);
 		sprintf(so, sf, val); return so.ToString();
 	}
 }

@@ -52,5 +52,15 @@ public class UtilityTests {
 		Assert.Throws<FormatException>(() => lp.GetDouble(2));
 		Assert.Throws<FormatException>(() => lp.GetDouble(3));
 	}
+
+	[Fact]
+	public void PrintfFormatsEachType() {
+		Assert.Equal("   3.142", Printf.f("%8.3f", 3.14159));
+		Assert.Equal("00042", Printf.i("%05d", 42));
+		Assert.Equal("-9000000000", Printf.i("%ld", -9000000000L));
+		Assert.Equal("[ab  ]", Printf.s("[%-4s]", "ab"));
+		string l = new string('x', 100);
+		Assert.Equal(l, Printf.s("%s", l));
+	}
 }
 } //namespace SolvoDex
