@@ -69,7 +69,8 @@ public class LineParser {
 		Meth = 1;
 		i = 0; ch = ' '; NofField = 0;
 		while (i < format.Length) {
-			while (fmt[i] == ' ') i++;
+			while (i < format.Length && fmt[i] == ' ') i++;
+			if (i == format.Length) break; // trailing spaces start no field
 			NofField = NofField + 1;
 			Loc[NofField] = i;
 			ch = fmt[i];
@@ -91,9 +92,8 @@ public class LineParser {
 		if (Meth == 1) {//filter positional
 			if ( (1 <= n) && (n <= NofField)){
 				StringBuilder so = new StringBuilder(Len[n]);
-				// Reads by template position, so the line set by Set must reach Loc[n] + Len[n] -
-				// 1.
-				for (int i = 0; i < Len[n]; i++) so.Append(s[Loc[n] + i]);
+				// Reads by template position; a line that ends inside a field gives what it holds of it.
+				for (int i = 0; i < Len[n] && Loc[n] + i < s.Length; i++) so.Append(s[Loc[n] + i]);
 				return so.ToString();
 			}else return "";
 		}

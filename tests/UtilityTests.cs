@@ -20,6 +20,9 @@ public class UtilityTests {
 		Assert.Equal(42, lp.GetInt32(2));
 		Assert.Equal(2.25, lp.GetDouble(3));
 		Assert.Equal("", lp.GetString(4));
+		lp.SetFilter(3, "aaa bb cccc  ");
+		lp.Set("abc 42 1");
+		Assert.Equal(1.0, lp.GetDouble(3));
 	}
 
 	[Fact]
