@@ -10,7 +10,7 @@ public class StopWatch {
 	/// <summary>
 	/// DateTime ticks are 100 ns, so 10^7 ticks make one second.
 	/// </summary>
-	public static double Get() { return (DateTime.Now.Ticks - Ti) * 1.0 / 10000000.0;}
+	public static double Get() { return (DateTime.Now.Ticks - Ti) / (double)TimeSpan.TicksPerSecond;}
 }
 
 public class Printf {
